@@ -98,14 +98,14 @@ public class GameManager : MonoBehaviour
 
     public void ConfirmGameOver()
     {
-
+        SetPageState(PageState.Start);
     }
     public void StartGame()
     {
-
+        SetPageState(PageState.Countdown);
     }
     public void Screen()
     {
-
+        screen.SetActive(true);
     }
 }

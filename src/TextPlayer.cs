@@ -24,11 +24,12 @@ public class TextPlayer : MonoBehaviour
 
         // Fetched on every press, so ip is null until ReturnButton runs.
         ip = GetComponent<InputField>();
+        inpfield = ip.textComponent;
 
 
         if (count == 1)
         {
-            // inpfield is never assigned here, so it stays null unless something else sets it.
+            // inpfield is the text component of ip, fetched above.
             inpfield.text += "\n>pass:";
             Debug.Log("Enter was hit : Text1");
         }
