@@ -89,7 +89,7 @@ namespace UnityEngine
         /// <summary>Calls the named method, if it has one, on every script of this object.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>())
                 behaviour.Message(methodName, value);
         }
 
