@@ -154,7 +154,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        /// <summary>Set by the example, which plays the engine.</summary>
+        /// <summary>The fixed step of every frame that the example runs.</summary>
         public static float deltaTime = 0.02f;
     }
 
