@@ -16,7 +16,7 @@ public class CodeController : MonoBehaviour
 		if (codetext.text == "168954")
 		{
 		    // hardcoded external-link
-   		    Application.OpenURL("www.youth-club.example/gut-gemacht/");
+   		    Application.OpenURL("https://www.youth-club.example/gut-gemacht/");
 		    kill = true;
 			
 		}

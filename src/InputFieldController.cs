@@ -76,10 +76,12 @@ public class InputFieldController : MonoBehaviour
     }
 
     /// <summary>
-    /// Subscribes on every enable with no unsubscribe, so re-enabling adds handlers again.
+    /// Subscribes on every enable, removing the handlers first so that re-enabling keeps one each.
     /// </summary>
     void OnEnable()
     {
+        MsgController.OnParcelLanded -= OnParcelLanded;
+        PlaneController.OnOutzone -= OnOutzone;
         MsgController.OnParcelLanded += OnParcelLanded;
         PlaneController.OnOutzone += OnOutzone;
     }

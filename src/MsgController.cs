@@ -26,7 +26,8 @@ public class MsgController : MonoBehaviour
     void OnEnable()
     {
         // Subscribed here because Start deactivates this object, and OnCollisionActive has to
-        // reactivate it.
+        // reactivate it; removed first so that each reactivation keeps a single handler.
+        PlaneController.OnCollisionActive -= OnCollisionActive;
         PlaneController.OnCollisionActive += OnCollisionActive;
         startPos = transform.position;
         Debug.Log("Position onEnable: "  + startPos) ;

@@ -42,11 +42,16 @@ public class TextPlayer : MonoBehaviour
     }
 
     /// <summary>
-    /// Subscribes on every enable without unsubscribing.
+    /// Subscribes on every enable; OnDisable unsubscribes.
     /// </summary>
     void OnEnable()
     {
        MsgController.OnParcelLanded += OnParcelLanded;
+    }
+
+    void OnDisable()
+    {
+       MsgController.OnParcelLanded -= OnParcelLanded;
     }
 
     // Start is called before the first frame update

@@ -83,7 +83,7 @@ namespace UnityEngine
         {
             if (activeSelf == value) return;
             activeSelf = value;
-            if (value) SendMessage("OnEnable");
+            SendMessage(value ? "OnEnable" : "OnDisable");
         }
 
         /// <summary>Calls the named method, if it has one, on every script of this object.</summary>

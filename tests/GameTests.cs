@@ -63,7 +63,7 @@ public class GameTests
         Assert.Equal("168954", game.code.GetComponent<TMP_InputField>().text);
         game.Act("OkButton");
         Assert.True(game.quit);
-        Assert.Contains("OpenURL: www.youth-club.example/gut-gemacht/", output.ToString());
+        Assert.Contains("OpenURL: https://www.youth-club.example/gut-gemacht/", output.ToString());
     }
 
     [Fact]
